@@ -73,18 +73,18 @@ namespace clTubes.Tests
         }
 
         [Theory]
-        [InlineData(0.5, 1, 5, true, 3, 1, "W5535: Input data: refrigerant velocity 15.92 m/s is above the maximum 5.00 m/s")]
-        [InlineData(0.5, 20, 30, true, 3, 1, "W5534: Input data: refrigerant velocity 15.92 m/s is below the minimum 20.00 m/s")]
-        [InlineData(0.5, 20, 30, false, 3, 1, "W5574: Results: refrigerant velocity 15.92 m/s is below the minimum 20.00 m/s")]
-        [InlineData(0.5, 1, 30, true, 3, 0, "")]
-        [InlineData(0.5, 1, 5, true, 0, 0, "")]
-        public void CheckRefrigerantVelocity_WarnsOutsideRange(double rWM, double Vmin, double Vmax, bool boInput, int iKV, long lngExpected, string sExpected)
+        [InlineData(1, 5, true, 3, 1, "W5535: Input data: refrigerant velocity 15.92 m/s is above the maximum 5.00 m/s")]
+        [InlineData(20, 30, true, 3, 1, "W5534: Input data: refrigerant velocity 15.92 m/s is below the minimum 20.00 m/s")]
+        [InlineData(20, 30, false, 3, 1, "W5574: Results: refrigerant velocity 15.92 m/s is below the minimum 20.00 m/s")]
+        [InlineData(1, 30, true, 3, 0, "")]
+        [InlineData(1, 5, true, 0, 0, "")]
+        public void CheckRefrigerantVelocity_WarnsOutsideRange(double Vmin, double Vmax, bool boInput, int iKV, long lngExpected, string sExpected)
         {
             long lngErr = 0;
             string sErrMsg = "";
 
-            // 40 tubes, 2 passes, 4 circuits all on, 10 mm bore, 20 kg/m3: 15.92 m/s
-            cTubes.CheckRefrigerantVelocity(rWM, 40, 2, 4, 4, 0.0095, 0.01, 20, Vmin, Vmax, ref lngErr, ref sErrMsg, boInput, iKV);
+            // 0.5 kg/s, 40 tubes, 2 passes, 4 circuits all on, 10 mm bore, 20 kg/m3: 15.92 m/s
+            cTubes.CheckRefrigerantVelocity(0.5, 40, 2, 4, 4, 0.0095, 0.01, 20, Vmin, Vmax, ref lngErr, ref sErrMsg, boInput, iKV);
 
             Assert.Equal(lngExpected, lngErr);
             Assert.Equal(sExpected, sErrMsg);
