@@ -39,7 +39,7 @@ namespace clTubes.Tests
         }
 
         [Fact]
-        public void Get_DpSH_NoSuperheatClampsTotalToZero()
+        public void Get_DpSH_NoSuperheatLeavesNozzleDrops()
         {
             long lngErr = 0;
             string sErrMsg = "";
@@ -48,8 +48,8 @@ namespace clTubes.Tests
             double dblDp = Get_DpSH(0.005, 0.2, 0, 1, dblOUT, false, ref lngErr, ref sErrMsg);
 
             Assert.Equal(0, lngErr);
-            Assert.Equal(0, dblDp);
-            Assert.Equal(cGetErr.DOUBLE_UNUSED, dblOUT[1]);
+            Assert.Equal(0, dblOUT[1]);
+            Assert.Equal(12.2156 + 310.971, dblDp, 0.01);
         }
 
         [Fact]

@@ -119,7 +119,7 @@ namespace clTubes
                 lngErr = 0;
                 if (System.Math.Round(dblLsuph, 3) <= 0)
                 {
-                    return DP;
+                    return 0; // no superheat length: no tube pressure drop
                 }
 
 
