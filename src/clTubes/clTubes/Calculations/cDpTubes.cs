@@ -143,7 +143,7 @@ namespace clTubes
                 }
                 else
                 {
-                    lngErr = (int)cUtilities.cExceptions.Exceptions.eRUNTIMEWarning;
+                    lngErr = (int)cExceptions.Exceptions.eRUNTIMEWarning;
                     sErrMsg = cExceptions.FormatMessage("", "W5507", DPFlag.ToString("0.0"));
                     return DP;
                 }

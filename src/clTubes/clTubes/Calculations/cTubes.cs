@@ -40,7 +40,7 @@ namespace clTubes
                 }
                 else
                 {
-                    lngErr = (int)cUtilities.cExceptions.Exceptions.eRUNTIMEWarning;
+                    lngErr = (int)cExceptions.Exceptions.eRUNTIMEWarning;
                     sErrMsg = cExceptions.FormatMessage("", "W5506", HTC_SHflag.ToString("0.0"));
                     return kt;
                 }
@@ -232,7 +232,7 @@ namespace clTubes
             string sErrCode1 = "";
 
             lngErr = 0;
-            DARP = cUtilTherm.cUtilTherm.Get_Gt(cUtilTherm.cUtilTherm.Get_rWMT(rWM, NT, NC, NC_ON, NP), Dbase) / ROV;
+            DARP = cUtilTherm.Get_Gt(cUtilTherm.Get_rWMT(rWM, NT, NC, NC_ON, NP), Dbase) / ROV;
             if (boInput)
             {
                 sErrCode = "W5534";
@@ -251,13 +251,13 @@ namespace clTubes
             {
                 if (DARP < Vmin)
                 {
-                    lngErr = (int)cUtilities.cExceptions.Exceptions.eRUNTIMEWarning;
+                    lngErr = (int)cExceptions.Exceptions.eRUNTIMEWarning;
                     sErrMsg = cExceptions.FormatMessage("", sErrCode, DARP.ToString("0.00"), Vmin.ToString("0.00"), (int)cExceptions.MessageBoxButtonsEnum.eOK);
                     return;
                 }
                 else if (DARP > Vmax)
                 {
-                    lngErr = (int)cUtilities.cExceptions.Exceptions.eRUNTIMEWarning;
+                    lngErr = (int)cExceptions.Exceptions.eRUNTIMEWarning;
                     sErrMsg = cExceptions.FormatMessage("", sErrCode1, DARP.ToString("0.00"), Vmax.ToString("0.00"), (int)cExceptions.MessageBoxButtonsEnum.eOK);
                     return;
                 }
