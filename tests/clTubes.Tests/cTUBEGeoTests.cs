@@ -5,10 +5,10 @@ namespace clTubes.Tests
     public class cTUBEGeoTests
     {
         [Theory]
-        [InlineData((int)cTUBEGeo.CUBEFlag.eS_TIP, 1, 0.0095)]
-        [InlineData((int)cTUBEGeo.CUBEFlag.eS_BASE, 1, 0.01)]
-        [InlineData((int)cTUBEGeo.CUBEFlag.eS_AREA, 1, 0.00983333)]
-        [InlineData((int)cTUBEGeo.CUBEFlag.eS_AREA, 0, 0.0095)] // SurfaceFlag 0: Dtip whatever the surface
+        [InlineData((int)cTUBEGeo.TUBEFlag.eS_TIP, 1, 0.0095)]
+        [InlineData((int)cTUBEGeo.TUBEFlag.eS_BASE, 1, 0.01)]
+        [InlineData((int)cTUBEGeo.TUBEFlag.eS_AREA, 1, 0.00983333)]
+        [InlineData((int)cTUBEGeo.TUBEFlag.eS_AREA, 0, 0.0095)] // SurfaceFlag 0: Dtip whatever the surface
         [InlineData(7, 1, 0)]                                    // unknown surface
         public void Get_Di(int iWhat, double SurfaceFlag, double dblExpected)
         {

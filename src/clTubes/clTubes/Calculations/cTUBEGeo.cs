@@ -10,7 +10,7 @@ namespace clTubes
     //--------------------------------------------------------------------------------------------------------------------------------------
     public class cTUBEGeo
     {
-        public enum CUBEFlag
+        public enum TUBEFlag
         {
             eS_TIP = 0,
             eS_BASE = 1,
@@ -30,19 +30,19 @@ namespace clTubes
                 {
                     switch (iWhat)
                     {
-                        case (int)CUBEFlag.eS_TIP:
+                        case (int)TUBEFlag.eS_TIP:
                             {
                                 dblret = Dtip;
                                 break;
                             }
 
-                        case (int)CUBEFlag.eS_BASE:
+                        case (int)TUBEFlag.eS_BASE:
                             {
                                 dblret = Dbase;
                                 break;
                             }
 
-                        case (int)CUBEFlag.eS_AREA:
+                        case (int)TUBEFlag.eS_AREA:
                             {
                                 dblret = Dtip + (2.0 / 3) * (Dbase - Dtip);
                                 break;

@@ -112,7 +112,7 @@ namespace clTubes
             // '      RE = Reynolds number
             // '      PR = Prandtl number
 
-            double dblRE;
+            double ff;
             const double dblfactor_SQD = 1.8;
             double kt = logOp.cGetErr.DOUBLE_UNUSED;
 
@@ -123,8 +123,8 @@ namespace clTubes
             try
             {
 
-                dblRE = Math.Pow(0.79 * Math.Log(RE) - 1.64, -2);
-                kt = dblRE / 8 * (RE - 1000) * PR / (1 + 12.7 * Math.Sqrt(dblRE / 8) * (Math.Pow(PR, 2.0 / 3) - 1)) * CT / Di * (dblfactor_SQD * 0.9);
+                ff = Math.Pow(0.79 * Math.Log(RE) - 1.64, -2);
+                kt = ff / 8 * (RE - 1000) * PR / (1 + 12.7 * Math.Sqrt(ff / 8) * (Math.Pow(PR, 2.0 / 3) - 1)) * CT / Di * (dblfactor_SQD * 0.9);
                 return kt;
             }
 
@@ -227,12 +227,12 @@ namespace clTubes
             double Vmin, double Vmax, ref long lngErr, ref string sErrMsg, bool boInput, int iKV = 3)
         {
 
-            double DARP = logOp.cGetErr.DOUBLE_UNUSED;
+            double dblVT = logOp.cGetErr.DOUBLE_UNUSED;
             string sErrCode = "";
             string sErrCode1 = "";
 
             lngErr = 0;
-            DARP = cUtilTherm.Get_Gt(cUtilTherm.Get_rWMT(rWM, NT, NC, NC_ON, NP), Dbase) / ROV;
+            dblVT = cUtilTherm.Get_Gt(cUtilTherm.Get_rWMT(rWM, NT, NC, NC_ON, NP), Dbase) / ROV;
             if (boInput)
             {
                 sErrCode = "W5534";
@@ -243,22 +243,22 @@ namespace clTubes
                 sErrCode = "W5574";
                 sErrCode1 = "W5575";
             }
-            if (DARP < Vmin | DARP > Vmax)
+            if (dblVT < Vmin | dblVT > Vmax)
             {
                 iKV += 1;
             }
             if (iKV > 2)
             {
-                if (DARP < Vmin)
+                if (dblVT < Vmin)
                 {
                     lngErr = (int)cExceptions.Exceptions.eRUNTIMEWarning;
-                    sErrMsg = cExceptions.FormatMessage("", sErrCode, DARP.ToString("0.00"), Vmin.ToString("0.00"), (int)cExceptions.MessageBoxButtonsEnum.eOK);
+                    sErrMsg = cExceptions.FormatMessage("", sErrCode, dblVT.ToString("0.00"), Vmin.ToString("0.00"), (int)cExceptions.MessageBoxButtonsEnum.eOK);
                     return;
                 }
-                else if (DARP > Vmax)
+                else if (dblVT > Vmax)
                 {
                     lngErr = (int)cExceptions.Exceptions.eRUNTIMEWarning;
-                    sErrMsg = cExceptions.FormatMessage("", sErrCode1, DARP.ToString("0.00"), Vmax.ToString("0.00"), (int)cExceptions.MessageBoxButtonsEnum.eOK);
+                    sErrMsg = cExceptions.FormatMessage("", sErrCode1, dblVT.ToString("0.00"), Vmax.ToString("0.00"), (int)cExceptions.MessageBoxButtonsEnum.eOK);
                     return;
                 }
             }
