@@ -66,10 +66,7 @@ namespace clTubes
 
         public static float FromInt2ExtSurface(float flVal, float flS1, float flS2)
         {
-            float flRes = 0;
-
-            flRes = flS1 / flS2;
-            return flVal * flRes;
+            return flVal * (flS1 / flS2);
         }
     }
 }
