@@ -5,8 +5,6 @@ using clDeclare;
 
 namespace clTubes
 {
-    //-------------------------------------------------------------------FROM CDPTUBES------------------------------------------------------
-    //--------------------------------------------------------------------------------------------------------------------------------------
     public class cDpTubes
     {
         public static double Get_DpSH(double RMFRt, double rWM, double NC_ON, double Dtube, double Dnozzle, double HtNR,

@@ -6,8 +6,6 @@ using clDeclare;
 
 namespace clTubes
 {
-    //----------------------------------------------------------------------FROM CTUBES-----------------------------------------------
-    //--------------------------------------------------------------------------------------------------------------------------------
     public class cTubes
     {
         public static double Get_HTCt1ph(double HTC_SHflag, double MxT, double ROV, double CPV, double CTV, double MUV, double Dtip, double Dbase, double SintM, double NPxTL,
